@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CaracolAsusta : MonoBehaviour {
+	void Start()
+	{
+
+	}
+	void Update()
+	{
+
+	}
+}
