@@ -292,9 +292,7 @@ public class ControlPantallaSeleccion : MonoBehaviour {
     /// </summary>
     public void Jugar()
     {
-        // This passes the fields directly, which are null if the Jugadores and Dificultades
-        // properties were never read; it relies on Start having touched them.
-        GameManager.Instance.JugarPartida(jugadores, dificultades);
+        GameManager.Instance.JugarPartida(Jugadores, Dificultades);
     }
 
     public void IniciaJugadores()

@@ -8,8 +8,8 @@ public class ManagerTutorial : ManagerNormal
     public int parteDelTutorial = 0;
     public string[] Textos;
     public Text textoBocadillo;
-    Pedalear[] Pedaleos;
-    ControlPersonaje2[] Torsos;
+    Pedalear[] Pedaleos = new Pedalear[2];
+    ControlPersonaje2[] Torsos = new ControlPersonaje2[2];
 
     private List<Sprite> listaCascos;
 
@@ -18,8 +18,6 @@ public class ManagerTutorial : ManagerNormal
         base.Start();
 
         Debug.Log("He terminado el START");
-        Pedaleos = new Pedalear[2];
-        Torsos = new ControlPersonaje2[2];
     }
 
     /// <summary>

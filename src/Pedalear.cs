@@ -1,6 +1,5 @@
 using UnityEngine;
 using Rodaja;
-using Rewired;
 using UnityEngine.UI;
 using Injustas;
 
