@@ -132,15 +132,24 @@ namespace UnityEngine
             foreach (GameObject g in objetos.Where(g => g.transform.parent == null && !g.persistente).ToList()) DestruyeAhora(g);
             invocaciones.RemoveAll(i => i.dueño.destruido);
             activa = new SceneManagement.Scene(escenas[indice].Key, indice);
-            cargando = true;
-            porDespertar.Clear();
-            escenas[indice].Value();
-            cargando = false;
-            foreach (Component c in porDespertar.ToList()) if (c.go.vivo) Despierta(c);
-            porDespertar.Clear();
+            Construye(escenas[indice].Value);
             ProcesaDestrucciones();
             foreach (MonoBehaviour mb in Comportamientos()) Llama(mb, "OnLevelWasLoaded", indice);
             SceneManagement.SceneManager.AvisaCarga(activa);
+        }
+
+        /// <summary>
+        /// Makes objects as a scene file loads them: their fields are set first, and their Awake and
+        /// OnEnable run once the action is done, in the order they were made (not in prefabs).
+        /// </summary>
+        public static void Construye(Action accion)
+        {
+            cargando = true;
+            porDespertar.Clear();
+            accion();
+            cargando = false;
+            foreach (Component c in porDespertar.ToList()) if (c.go.vivo) Despierta(c);
+            porDespertar.Clear();
         }
 
         internal static void Nuevo(Component c)
@@ -167,10 +176,13 @@ namespace UnityEngine
             MethodInfo[] candidatos = Metodos(objeto.GetType(), nombre);
             if (candidatos.Length == 0) return false;
             MethodInfo m = candidatos.FirstOrDefault(c => c.GetParameters().Length == (valor == null ? 0 : 1)) ?? candidatos[0];
+            ParameterInfo[] parametros = m.GetParameters();
+            if (parametros.Length == 1 && valor is IConvertible && !parametros[0].ParameterType.IsInstanceOfType(valor))
+                valor = Convert.ChangeType(valor, parametros[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture);
             object resultado;
             try
             {
-                resultado = m.Invoke(objeto, m.GetParameters().Length == 0 ? null : new[] { valor });
+                resultado = m.Invoke(objeto, parametros.Length == 0 ? null : new[] { valor });
             }
             catch (TargetInvocationException e)
             {
