@@ -28,12 +28,10 @@ public static class Consola
                 Input.FijaEje(partes[1], float.Parse(partes[2], CultureInfo.InvariantCulture));
                 break;
             case "call":
-                Busca(partes[1]).SendMessage(partes[2], partes.Length > 3 ? Valor(partes[3]) : null);
-                Motor.Fotograma();
+                Motor.Fotograma(() => Busca(partes[1]).SendMessage(partes[2], partes.Length > 3 ? Valor(partes[3]) : null));
                 break;
             case "touch":
-                Toca(Busca(partes[1]), Busca(partes[2]));
-                Motor.Fotograma();
+                Motor.Fotograma(() => Toca(Busca(partes[1]), Busca(partes[2])));
                 break;
             case "show":
                 Console.WriteLine("scene " + SceneManager.GetActiveScene().name);

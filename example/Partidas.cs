@@ -182,9 +182,11 @@ public static partial class Escenas
         tween.altura = 0.3f;
         tween.time = 0.5f;
         GameObject balanza = Objeto("Balanza", null, 25, 2);
+        balanza.transform.eulerAngles = new Vector3(0, 0, 30);
         balanza.AddComponent<Rigidbody2D>();
         balanza.AddComponent<MueveAlInclinarse>();
         GameObject contrapeso = Objeto("Contrapeso", null, 27, 2);
+        contrapeso.transform.eulerAngles = new Vector3(0, 0, 30);
         contrapeso.AddComponent<Rigidbody2D>();
         contrapeso.AddComponent<MueveAlInclinarse2>().cuerpo = balanza.GetComponent<Rigidbody2D>();
         GameObject cara = Objeto("Cara", null, -25, 4);
@@ -195,13 +197,13 @@ public static partial class Escenas
 
         Objeto("Obstaculos").AddComponent<GeneraObstaculos>().diana = diana;
         Objeto("Reloj").AddComponent<Tiempo>();
-        Objeto("Sombra1").AddComponent<PosicionXpersonaje>().numPersonaje = 1;
-        Objeto("Sombra2").AddComponent<PosicionXpersonaje>().numPersonaje = 2;
         GameObject panoramica = Objeto("Panoramica");
         Panoramix panoramix = panoramica.AddComponent<Panoramix>();
         panoramix.anim = panoramica.AddComponent<Animator>();
-        panoramix.uno = GameObject.Find("Sombra1");
-        panoramix.otro = GameObject.Find("Sombra2");
+        panoramix.uno = Objeto("Sombra1");
+        panoramix.uno.AddComponent<PosicionXpersonaje>().numPersonaje = 1;
+        panoramix.otro = Objeto("Sombra2");
+        panoramix.otro.AddComponent<PosicionXpersonaje>().numPersonaje = 2;
         GameObject lado = Objeto("Lado2");
         lado.AddComponent<NumPersonaje>().numJugador = 2;
         Objeto("Banderin", lado);

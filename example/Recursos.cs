@@ -182,11 +182,13 @@ public static partial class Escenas
 
             GameObject caracol = Objeto("Caracol", raiz, 0, -1);
             Rigidbody2D cuerpoCaracol = caracol.AddComponent<Rigidbody2D>();
+            cuerpoCaracol.drag = 10;
             caracol.AddComponent<Animator>();
-            caracol.AddComponent<Caracol>().fuerza = 4;
+            caracol.AddComponent<Caracol>().fuerza = 1;
 
             GameObject monociclo = Objeto("Monociclo", raiz);
             Rigidbody2D rueda = monociclo.AddComponent<Rigidbody2D>();
+            rueda.drag = 1;
             Colisionador(monociclo, "Untagged", false);
             monociclo.AddComponent<AudioSource>();
             Pedalear pedalear = monociclo.AddComponent<Pedalear>();
@@ -199,6 +201,7 @@ public static partial class Escenas
 
             GameObject torso = Objeto("Torso", raiz, 0, 2);
             Rigidbody2D cuerpo = torso.AddComponent<Rigidbody2D>();
+            cuerpo.angularDrag = 5;
             Colisionador(torso, "Player", true);
             torso.AddComponent<HingeJoint2D>().connectedBody = rueda;
             torso.AddComponent<AudioSource>();
@@ -221,6 +224,7 @@ public static partial class Escenas
             brazo.AddComponent<HingeJoint2D>().connectedBody = cuerpo;
             brazo.AddComponent<CapaDelPadre>();
             ControlEscoba2 escoba = brazo.AddComponent<ControlEscoba2>();
+            escoba.fuerza = 150;
             escoba.manoArma = Objeto("Mano", brazo, 1, 0);
             escoba.caracol = caracol;
 

@@ -20,6 +20,7 @@ public class GameManager : UnitySingletonPersistent<GameManager>
     public int OponentesRestantes;
 
     private FlujoPartida flujo = new FlujoVersus();
+    private Personajes[] oponentes;
 
     public bool Arcade
     {
@@ -39,6 +40,7 @@ public class GameManager : UnitySingletonPersistent<GameManager>
     public void JugarArcade()
     {
         flujo = new FlujoArcade();
+        oponentes = null;
         modoDeJuego = ModoDeJuego.Normal;
         OponentesRestantes = System.Enum.GetValues(typeof(Personajes)).Length - 2;
         SiguienteEscena();
@@ -46,13 +48,21 @@ public class GameManager : UnitySingletonPersistent<GameManager>
 
     public void JugarPartida(Personajes[] jugadores, Dificultad[] dificultades)
     {
-        Jugadores = jugadores;
-        Dificultades = dificultades;
         if (Arcade)
         {
-            Personajes[] oponentes = System.Array.FindAll((Personajes[])System.Enum.GetValues(typeof(Personajes)), p => p != jugadores[0]);
-            Jugadores[1] = oponentes[oponentes.Length - 1 - OponentesRestantes];
+            // El primer combate fija el personaje del jugador; después sigue con el mismo.
+            if (oponentes == null)
+            {
+                oponentes = System.Array.FindAll((Personajes[])System.Enum.GetValues(typeof(Personajes)), p => p != jugadores[0]);
+            }
+            else
+            {
+                jugadores[0] = Jugadores[0];
+            }
+            jugadores[1] = oponentes[oponentes.Length - 1 - OponentesRestantes];
         }
+        Jugadores = jugadores;
+        Dificultades = dificultades;
         numeroDeRondas = RONDAS_POR_DEFECTO;
         olimpico = modoDeJuego == ModoDeJuego.Olimpico;
         flujo.SeleccionaModoVersus(modoDeJuego);

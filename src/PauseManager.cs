@@ -12,7 +12,12 @@ public class PauseManager : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape) || Input.GetButtonDown("Pause"))
         {
             pausado = !pausado;
-            Time.timeScale = pausado ? 0 : 1;
+            Time.timeScale = 1;
+        }
+        // Mientras dura la pausa el tiempo sigue parado aunque otro lo vaya devolviendo (Tiempo).
+        if (pausado)
+        {
+            Time.timeScale = 0;
         }
     }
 }

@@ -5,13 +5,13 @@ public class PuntosOlimpicoUI : MonoBehaviour
 {
     public Slider[] marcador;
 
-    ControlEstadisticas estadisticas;
+    ManagerPartida partida;
 
     // Use this for initialization
     void Start ()
     {
         marcador = GetComponentsInChildren<Slider>();
-        estadisticas = FindObjectOfType<ControlEstadisticas>();
+        partida = FindObjectOfType<ManagerPartida>();
 
     }
 	
@@ -20,7 +20,7 @@ public class PuntosOlimpicoUI : MonoBehaviour
 
         // The bars are crossed: bar 0 shows index 1's points. This relies on the child slider
         // order.
-        marcador[0].value = (float)estadisticas.GetPuntos(1);
-        marcador[1].value = (float)estadisticas.GetPuntos(0);
+        marcador[0].value = (float)partida.GetPuntos(1);
+        marcador[1].value = (float)partida.GetPuntos(0);
     }
 }

@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -70,8 +69,11 @@ namespace UnityEngine
             return objetos.Where(g => g.vivo).SelectMany(g => g.componentes).OfType<MonoBehaviour>().ToList();
         }
 
-        /// <summary>Runs one frame of Time.deltaTime (1/60 s at timeScale 1).</summary>
-        public static void Fotograma()
+        /// <summary>
+        /// Runs one frame of Time.deltaTime (1/60 s at timeScale 1); the host's events of that frame
+        /// (a click, a contact) come after the Start calls.
+        /// </summary>
+        public static void Fotograma(Action eventos = null)
         {
             Time.Avanza();
             foreach (MonoBehaviour mb in Comportamientos())
@@ -80,6 +82,7 @@ namespace UnityEngine
                 mb.iniciado = true;
                 Llama(mb, "Start");
             }
+            if (eventos != null) eventos();
             acumulado += Time.deltaTime;
             while (acumulado >= Time.fixedDeltaTime * 0.999f)
             {
@@ -119,6 +122,8 @@ namespace UnityEngine
             float dt = Time.fixedDeltaTime;
             foreach (Rigidbody2D rb in Vivos<Rigidbody2D>().ToList())
             {
+                rb.velocity = rb.velocity * (1 / (1 + dt * rb.drag));
+                rb.angularVelocity /= 1 + dt * rb.angularDrag;
                 rb.transform.position += (Vector3)(rb.velocity * dt);
                 rb.transform.rotation = Quaternion.AngleAxis(rb.angularVelocity * dt, Vector3.forward) * rb.transform.rotation;
             }
@@ -186,8 +191,9 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                throw;
+                // As Unity, a script's exception is logged and the frame goes on.
+                Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " (" + m.DeclaringType.Name + "." + nombre + ")");
+                return true;
             }
             if (resultado is IEnumerator rutina && objeto is MonoBehaviour mb) IniciaCorrutina(mb, rutina);
             return true;

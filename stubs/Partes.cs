@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's physics, animation, audio, camera and render parts. They keep their
-// state; Rigidbody2D moves and turns its object by its velocities each fixed step and HingeJoint2D
-// holds its object on the connected body, with no collision detection (the host delivers contacts).
+// state; Rigidbody2D moves and turns its object by its velocities (slowed by its drags) each fixed
+// step, and HingeJoint2D holds its object on the connected body, with no collision detection (the
+// host delivers contacts).
 // Nothing is drawn and no sound is played. Not Unity itself.
 using System;
 using System.Collections.Generic;
@@ -11,7 +12,7 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity, centerOfMass;
-        public float angularVelocity, gravityScale = 1;
+        public float angularVelocity, gravityScale = 1, drag, angularDrag = 0.05f;
         public float rotation
         {
             get { return transform.eulerAngles.z; }
@@ -34,7 +35,8 @@ namespace UnityEngine
         [NonSerialized] Rigidbody2D sujetoA;
         [NonSerialized] Vector3 ancla;
 
-        // Keeps this object where it was on the connected body when they were first joined.
+        // Keeps this object where it was on the connected body when they were first joined, moving
+        // with it.
         internal void Sujeta()
         {
             if (!enabled || connectedBody == null) return;
@@ -44,6 +46,8 @@ namespace UnityEngine
                 ancla = connectedBody.transform.InverseTransformPoint(transform.position);
             }
             transform.position = connectedBody.transform.TransformPoint(ancla);
+            Rigidbody2D propio = GetComponent<Rigidbody2D>();
+            if (propio != null) propio.velocity = connectedBody.velocity;
         }
     }
 
