@@ -28,6 +28,9 @@ namespace UnityEngine
         internal static SceneManagement.Scene activa;
         internal static bool salir;
 
+        /// <summary>Each script exception logged, as Unity's console would show it.</summary>
+        public static readonly List<string> Errores = new List<string>();
+
         /// <summary>True once Application.Quit has been called.</summary>
         public static bool Terminado { get { return salir; } }
 
@@ -48,7 +51,7 @@ namespace UnityEngine
         public static void Reinicia()
         {
             foreach (GameObject g in objetos.ToList()) DestruyeAhora(g);
-            objetos.Clear(); invocaciones.Clear(); corrutinas.Clear(); porDestruir.Clear(); porDespertar.Clear();
+            objetos.Clear(); invocaciones.Clear(); corrutinas.Clear(); porDestruir.Clear(); porDespertar.Clear(); Errores.Clear();
             escenas.Clear(); capas.Clear(); Resources.Limpia(); Input.Limpia();
             escenaPendiente = -1; asincrona = null; salir = false; acumulado = 0;
             Time.Reinicia();
@@ -192,7 +195,8 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 // As Unity, a script's exception is logged and the frame goes on.
-                Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " (" + m.DeclaringType.Name + "." + nombre + ")");
+                Errores.Add(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " (" + m.DeclaringType.Name + "." + nombre + ")");
+                Console.WriteLine(Errores[Errores.Count - 1]);
                 return true;
             }
             if (resultado is IEnumerator rutina && objeto is MonoBehaviour mb) IniciaCorrutina(mb, rutina);

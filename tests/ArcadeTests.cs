@@ -143,9 +143,15 @@ public class MusicaTests
         Assert.Equal("MusicaPartida", fuente.clip.name);
         Assert.Equal(0, fuente.time);
         Juego.Ejecuta("frames 240");
-        fuente.time = 99;
-        Juego.PuntoParaUno();
-        Assert.NotEqual(99, fuente.time);
+        List<float> inicios = new List<float>();
+        for (int i = 0; i < 3; i++)
+        {
+            fuente.time = 99;
+            Juego.Ejecuta(i == 2 ? "touch Personaje1 Suelo" : "touch Personaje2 Personaje1/Arma", "frames 125", "call Bandera Reinicia", "frames 240");
+            inicios.Add(fuente.time);
+        }
+        Assert.Subset(new HashSet<float> { 0, 30, 60 }, new HashSet<float>(inicios));
+        Assert.Contains(inicios, t => t > 0);
 
         Juego.Ejecuta("call GameManager SalirAlMenu", "call Menu Versus", "call GameManager SeleccionaModo 1", "call Seleccion Jugar", "frames 2");
         Assert.Equal("MusicaOlimpico", fuente.clip.name);

@@ -25,9 +25,14 @@ static class Juego
         Motor.Fotograma();
     }
 
+    /// <summary>Each command, failing on any script exception the game logs.</summary>
     public static void Ejecuta(params string[] lineas)
     {
-        foreach (string linea in lineas) Consola.Ejecuta(linea);
+        foreach (string linea in lineas)
+        {
+            Consola.Ejecuta(linea);
+            Assert.Empty(Motor.Errores);
+        }
     }
 
     public static T Busca<T>(string nombre) { return Consola.Busca(nombre).GetComponent<T>(); }

@@ -103,7 +103,10 @@ public class PartidasTests
 
         Juego.Inicia("Menu");
         foreach (Weapon arma in GestorArmas.Instance.listaArmas.weaponList) arma.locked = true;
-        Juego.Ejecuta("call Menu Versus", "call GameManager SeleccionaModo 4", "call Seleccion Jugar", "frames 5");
+        Juego.Ejecuta("call Menu Versus", "call GameManager SeleccionaModo 4", "call Seleccion Jugar");
+        Consola.Ejecuta("frames 5");
+        // Sin armas desbloqueadas el bardo no tiene qué mostrar: ArmaDelBardo falla, como se sabe.
+        Assert.Equal(new[] { "ArgumentOutOfRangeException" }, Motor.Errores.Select(e => e.Split(':')[0]));
         Assert.Equal("Lanza", Juego.Busca<SpriteRenderer>("Personaje1/Arma").sprite.name);
         Assert.Contains("ArmaCaracolesSinArmas", GestorArmas.Instance.Unlock().Select(a => a.name));
     }
@@ -140,6 +143,10 @@ public class PartidasTests
         Assert.Equal("PostPartida", Juego.Escena);
         Assert.True(Juego.Manager.olimpico);
         Assert.Equal(7, Juego.Manager.numeroDeRondas);
+        Juego.SalDePostPartida();
+        Juego.Ejecuta("call GameManager SeleccionaModo 0", "call Seleccion Jugar");
+        Assert.Equal(3, Juego.Manager.numeroDeRondas);
+        Assert.False(Juego.Manager.olimpico);
     }
 
     [Fact]
@@ -169,8 +176,13 @@ public class PartidasTests
         Assert.Throws<System.ArgumentException>(() => Consola.Busca("Personaje1/Arma"));
         Juego.Ejecuta("frames 210");
         Assert.Equal("TutoPedaleo", Juego.Texto("Texto"));
+        Transform monociclo = Juego.Busca<Transform>("Personaje1/Monociclo");
+        float x = monociclo.position.x;
+        Juego.Pedalea(1, 4);
+        Assert.True(monociclo.position.x > x + 1);
         Juego.Ejecuta("touch Personaje1 Personaje2", "frames 60");
         Assert.Equal("TutoArma", Juego.Texto("Texto"));
+        Assert.Equal(x, monociclo.position.x, 3);
         Juego.Ejecuta("touch Personaje2 Personaje1/Arma", "frames 120");
         Assert.Equal(4, tutorial.parteDelTutorial);
         Juego.Ejecuta("frames 65");

@@ -91,10 +91,10 @@ public class ReglasTests
         {
             Juego.Ejecuta("frames 1");
             vistos[Time.time % 1.4f <= 0.8f] = partida.GetPuntos(0);
+            Assert.Equal(partida.GetPuntos(0), Juego.Busca<PuntosOlimpicoUI>("Marcador").marcador[1].value);
         }
         Assert.Equal(1, vistos[true]);
         Assert.Equal(0, vistos[false]);
-        Assert.Equal(1f, Juego.Busca<PuntosOlimpicoUI>("Marcador").marcador[0].value);
 
         Juego.Inicia("PostPartida");
         ManagerOlimpico otro = new GameObject().AddComponent<ManagerOlimpico>();
@@ -233,6 +233,8 @@ public class ReglasTests
     {
         Juego.Versus();
         Rigidbody2D rueda = Juego.Busca<Rigidbody2D>("Personaje1/Monociclo");
+        Juego.Ejecuta("axis Horizontal1 0.2", "frames 1");
+        Assert.Equal(0, Juego.Estadisticas.GetPedaladas(0));
         Juego.Ejecuta("axis Horizontal1 1", "frames 3", "axis Horizontal1 0", "frames 1", "axis Horizontal1 1", "frames 1");
         Assert.Equal(1, Juego.Estadisticas.GetPedaladas(0));
         Juego.Ejecuta("axis Horizontal1 -1", "frames 1", "axis Horizontal1 0");
