@@ -87,12 +87,14 @@ namespace UnityEngine
             }
             if (eventos != null) eventos();
             acumulado += Time.deltaTime;
+            Time.PasoFijo(true);
             while (acumulado >= Time.fixedDeltaTime * 0.999f)
             {
                 acumulado -= Time.fixedDeltaTime;
                 Cada("FixedUpdate");
                 Fisica();
             }
+            Time.PasoFijo(false);
             Cada("Update");
             foreach (Invocacion i in invocaciones.ToList())
             {
