@@ -59,7 +59,6 @@ namespace UnityEngine
 
         internal static int Capa(string nombre) { return capas.IndexOf(nombre); }
         internal static int IndiceDe(string nombre) { return escenas.FindIndex(e => e.Key == nombre); }
-        internal static string NombreDe(int indice) { return escenas[indice].Key; }
         internal static void PideEscena(int indice) { escenaPendiente = indice; }
 
         internal static IEnumerable<T> Vivos<T>()
@@ -69,7 +68,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Comportamientos()
         {
-            return objetos.Where(g => g.vivo).SelectMany(g => g.componentes).OfType<MonoBehaviour>().ToList();
+            return Vivos<MonoBehaviour>().ToList();
         }
 
         /// <summary>

@@ -18,7 +18,6 @@ namespace UnityEngine
         static bool EsNulo(Object o) { return ReferenceEquals(o, null) || o.destruido; }
         public static bool operator ==(Object a, Object b) { return EsNulo(a) || EsNulo(b) ? EsNulo(a) && EsNulo(b) : ReferenceEquals(a, b); }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
-        public static implicit operator bool(Object o) { return !EsNulo(o); }
         public override bool Equals(object o) { return o is Object u ? this == u : o == null && destruido; }
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
         public override string ToString() { return name; }
@@ -140,7 +139,6 @@ namespace UnityEngine
         [NonSerialized] internal List<Transform> hijos = new List<Transform>();
 
         public Vector3 localPosition { get { return posicionLocal; } set { posicionLocal = value; } }
-        public Quaternion localRotation { get { return rotacionLocal; } set { rotacionLocal = value; } }
         public Vector3 localScale { get { return escalaLocal; } set { escalaLocal = value; } }
         public Transform parent { get { return padre; } set { SetParent(value); } }
         public Transform root { get { return padre == null ? this : padre.root; } }

@@ -13,11 +13,7 @@ namespace UnityEngine
     {
         public Vector2 velocity, centerOfMass;
         public float angularVelocity, gravityScale = 1, drag, angularDrag = 0.05f;
-        public float rotation
-        {
-            get { return transform.eulerAngles.z; }
-            set { transform.rotation = Quaternion.AngleAxis(value, Vector3.forward); }
-        }
+        public float rotation { get { return transform.eulerAngles.z; } }
         public void AddTorque(float torque) { angularVelocity += torque * Time.fixedDeltaTime; }
         public void WakeUp() { }
     }
@@ -71,7 +67,6 @@ namespace UnityEngine
         public bool GetBool(string name) { object v; return parametros.TryGetValue(name, out v) && (bool)v; }
         public void SetTrigger(string name) { parametros[name] = true; }
         public void SetFloat(string name, float value) { parametros[name] = value; }
-        public float GetFloat(string name) { object v; return parametros.TryGetValue(name, out v) ? (float)v : 0; }
     }
 
     public class AudioClip : Object { }
@@ -82,14 +77,13 @@ namespace UnityEngine
         public AudioClip clip;
         public float time, volume = 1;
         public bool loop;
-        /// <summary>The last clip given to PlayOneShot, and its volume.</summary>
+        /// <summary>The last clip given to PlayOneShot.</summary>
         public AudioClip ultimoSonido;
-        public float ultimoVolumen;
         [NonSerialized] bool sonando;
         public bool isPlaying { get { return sonando; } }
         public void Play() { sonando = true; }
         public void Pause() { sonando = false; }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { ultimoSonido = clip; ultimoVolumen = volumeScale; }
+        public void PlayOneShot(AudioClip clip, float volumeScale) { ultimoSonido = clip; }
     }
 
     public enum CameraClearFlags { Skybox, SolidColor }
