@@ -325,7 +325,7 @@ namespace UnityEngine
         static void DestruyeAhora(GameObject g)
         {
             if (g.destruido) return;
-            foreach (GameObject h in g.Arbol().Skip(1).ToList()) DestruyeAhora(h);
+            foreach (Transform hijo in g.transform) DestruyeAhora(hijo.gameObject);
             foreach (Component c in g.componentes.ToList()) QuitaComponente(c);
             g.destruido = true;
             g.vivo = false;
