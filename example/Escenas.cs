@@ -213,5 +213,10 @@ public static partial class Escenas
         GameObject modo = Objeto("Modo");
         seleccion.modo = modo.AddComponent<Animator>();
         foreach (Injustas.ModoDeJuego m in System.Enum.GetValues(typeof(Injustas.ModoDeJuego))) Boton(m.ToString(), modo);
+
+        BanderaDificultad bandera = Objeto("BanderaDificultad").AddComponent<BanderaDificultad>();
+        bandera.posAbierto = new Vector3(0.25f, 0, 0);
+        bandera.posSeleccionado = new Vector3(0.1f, 0, 0);
+        bandera.tiempo = 0.5f;
     }
 }

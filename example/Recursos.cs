@@ -63,6 +63,8 @@ public static partial class Escenas
         diana = Motor.Prefab(Objeto("Diana"));
         sol = Objeto("Sol");
         sol.AddComponent<SpriteRenderer>().sprite = Imagen("Sol");
+        sol.AddComponent<AudioSource>();
+        sol.AddComponent<Suena>().Sonido = new[] { Sonido("Sol1"), Sonido("Sol2"), Sonido("Sol3") };
         Motor.Prefab(sol);
         medioPunto = Objeto("MedioPunto");
         medioPunto.AddComponent<SpriteRenderer>();

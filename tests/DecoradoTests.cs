@@ -28,7 +28,8 @@ public class DecoradoTests
         Assert.Equal(9, Camera.main.orthographicSize);
         Assert.Equal(dos.position.x, camara.position.x, 1);
         Assert.True(Juego.Busca<Animator>("PrimerPlano").GetBool("Cerca"));
-        Assert.NotNull(Consola.Busca("Sol"));
+        Suena sol = Juego.Busca<Suena>("Sol");
+        Assert.Contains(sol.GetComponent<AudioSource>().ultimoSonido, sol.Sonido);
     }
 
     [Fact]

@@ -128,6 +128,12 @@ public class MenusTests
         Assert.Equal("2", Juego.Texto("Dificultad2"));
         Juego.Ejecuta("call Seleccion VaciarTextoDificultad 2");
         Assert.Equal("", Juego.Texto("Dificultad2"));
+        Transform bandera = Juego.Busca<Transform>("BanderaDificultad");
+        Vector3 cerrada = bandera.position;
+        Juego.Ejecuta("call BanderaDificultad abre", "frames 31");
+        Assert.Equal(cerrada + new Vector3(0.25f * Screen.width, 0, 0), bandera.position);
+        Juego.Ejecuta("call BanderaDificultad cancela");
+        Assert.Equal(cerrada, bandera.position);
 
         Animator central = Juego.Busca<Animator>("Central");
         Juego.Ejecuta("call Seleccion Ready 1");
