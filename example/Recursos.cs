@@ -219,6 +219,7 @@ public static partial class Escenas
             golpes.sol = sol;
             GameObject cabeza = Objeto("Cabeza", Objeto("Nuca", Objeto("Cuello", torso, 0, 1), 0, 0.5f), 0, 0.5f);
             cabeza.AddComponent<Cabeza>();
+            cabeza.AddComponent<CapaDelPadre>();
             Objeto("Sombra", torso, 0, -2).AddComponent<SerNada>();
 
             GameObject brazo = Objeto("Brazo", raiz, 0.6f, 3);

@@ -9,7 +9,7 @@ public class Cabeza : MonoBehaviour {
 		partida = FindObjectOfType<ManagerPartida>();
 	}
 
-	void OnTriggerEnter2d(Collider2D other)
+	void OnTriggerEnter2D(Collider2D other)
 	{
 		if (other.CompareTag("Escoba"))
 		{

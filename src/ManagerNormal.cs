@@ -25,7 +25,10 @@ public class ManagerNormal : ManagerPartida {
     public override void CaeAlSuelo(int numJugador)
     {
         base.CaeAlSuelo(numJugador);
-        Puntua(1 - numJugador);
+        if (enPartida)
+        {
+            Puntua(1 - numJugador);
+        }
     }
 
     public override void Salta(int numJugador)

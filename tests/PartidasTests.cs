@@ -60,8 +60,11 @@ public class PartidasTests
         Assert.Equal("1", Juego.Texto("Puntos1"));
         Juego.Ejecuta("frames 240", "touch Personaje1 Suelo", "frames 125", "call Bandera Reinicia", "frames 240");
         Assert.Equal("1", Juego.Texto("Puntos2"));
-        Juego.PuntoParaUno();
-        Juego.Ejecuta("touch Personaje2/Casco Personaje1/Arma", "frames 125");
+        // Un golpe en la cabeza termina la ronda; la caída que le sigue ya no puntúa.
+        Juego.Ejecuta("touch Personaje2/Cabeza Personaje1/Arma", "frames 5", "touch Personaje2 Suelo", "frames 125", "call Bandera Reinicia", "frames 1");
+        Assert.Equal(1, Juego.Estadisticas.GetCabeza(0));
+        Assert.Equal("2", Juego.Texto("Puntos1"));
+        Juego.Ejecuta("frames 240", "touch Personaje2/Casco Personaje1/Arma", "frames 125");
         Assert.Equal("PostPartida", Juego.Escena);
         Assert.Equal(0, Juego.Estadisticas.GetGanador());
     }

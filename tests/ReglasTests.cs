@@ -70,7 +70,7 @@ public class ReglasTests
         Assert.Equal(1, Juego.Estadisticas.GetCabeza(0));
         partida.CaeAlSuelo(0);
         Assert.Equal(1, Juego.Estadisticas.GetCaidas(0));
-        Assert.Equal(1f, Juego.Estadisticas.GetPuntosFloat(1));
+        Assert.Equal(0f, Juego.Estadisticas.GetPuntosFloat(1));
     }
 
     [Fact]
