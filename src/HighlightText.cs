@@ -54,11 +54,12 @@ public class HighlightText : MonoBehaviour
 
 	public void Highlighted(){
         Debug.Log("highlit");
-		// Slides altura units right of the start; offHighlighted snaps straight back.
+		// Slides altura units right of the start; offHighlighted stops the slide and snaps straight back.
 		iTween.MoveTo (gameObject, iTween.Hash ("time", time, "easetype", iTween.EaseType.easeOutCirc, "position", startPosition+Vector3.right*altura));
 	}
 
 	public void offHighlighted(){
+		iTween.Stop (gameObject);
 		transform.position = startPosition;		
 	}
 }

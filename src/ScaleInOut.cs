@@ -16,8 +16,9 @@ public class ScaleInOut : MonoBehaviour {
 
 	void Escala()
 	{
-		// oncomplete calls Escala again, so the tween repeats indefinitely. Each pass multiplies
-		// the current scale by cantidad.
+		// oncomplete calls Escala again, so the tween repeats indefinitely. Passes alternate
+		// between multiplying the scale by cantidad and dividing it back.
 		iTween.ScaleBy(this.gameObject, iTween.Hash("amount", cantidad, "time", tiempo, "easetype", iTween.EaseType.easeInOutCirc, "oncomplete", "Escala"));
+		cantidad = 1 / cantidad;
 	}
 }

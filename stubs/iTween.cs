@@ -40,6 +40,16 @@ public class iTween : MonoBehaviour
     public static void PunchPosition(GameObject target, Hashtable args) { Inicia(target, Tipo.SacudirPosicion, target.transform.position, (Vector3)args["amount"], args); }
     public static void PunchScale(GameObject target, Hashtable args) { Inicia(target, Tipo.SacudirEscala, target.transform.localScale, (Vector3)args["amount"], args); }
 
+    /// <summary>Ends every tween on the object where it stands, without its "oncomplete".</summary>
+    public static void Stop(GameObject target)
+    {
+        foreach (iTween tween in target.GetComponents<iTween>())
+        {
+            tween.enabled = false;
+            Destroy(tween);
+        }
+    }
+
     static void Inicia(GameObject target, Tipo tipo, Vector3 desde, Vector3 hasta, Hashtable args)
     {
         // A new tween of the same kind replaces the running one.

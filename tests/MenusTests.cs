@@ -53,6 +53,8 @@ public class MenusTests
         Assert.Equal(Color.yellow, Juego.Busca<Text>("Jugar").color);
         Juego.Ejecuta("call Flecha offHighlight", "frames 2");
         Assert.Equal(Color.white, Juego.Busca<Text>("Jugar").color);
+        Juego.Ejecuta("call Flecha Highlight", "frames 5", "call Flecha offHighlight", "frames 40");
+        Assert.Equal(inicio, Juego.Busca<Transform>("Jugar").position);
 
         Transform flecha = Juego.Busca<Transform>("Flecha");
         Juego.Ejecuta("call Flecha Derecha", "call Flecha punch", "frames 5");
@@ -62,8 +64,14 @@ public class MenusTests
         Assert.Equal(Vector3.zero, flecha.position);
         Assert.Equal(Vector3.one, flecha.localScale);
         Assert.Equal("Boton", Juego.Busca<AudioSource>("Flecha").ultimoSonido.name);
-        Juego.Ejecuta("frames 60");
-        Assert.True(Juego.Busca<Transform>("Logo").localScale.x > 1.04f);
+        // El logo crece y vuelve, sin pasar nunca de cantidad.
+        float mayor = 0;
+        for (int i = 0; i < 120; i++)
+        {
+            Juego.Ejecuta("frames 1");
+            mayor = Mathf.Max(mayor, Juego.Busca<Transform>("Logo").localScale.x);
+        }
+        Assert.InRange(mayor, 1.04f, 1.051f);
 
         Dictionary<string, string> destinos = new Dictionary<string, string> {
             { "Jugar", "SeleccionArcade" }, { "Versus", "Seleccion" }, { "Tutorial", "Controles" },
@@ -86,11 +94,16 @@ public class MenusTests
     public void OpcionesSeGuardanSeAplicanYVuelvenAlReiniciar()
     {
         Juego.Inicia("Menu");
-        Juego.Ejecuta("call Menu Opciones", "call VolumenMusica Set 0.3", "call VolumenSonido Set 0.5",
-            "call Screenshake Set 0.25", "call Resolucion Set 0");
+        // Al abrir, el deslizador tiembla con el valor guardado; luego temblores que se solapan.
+        Juego.Ejecuta("call Menu Opciones", "frames 70");
+        Vector3 deslizador = Juego.Busca<Transform>("Screenshake").position;
+        Juego.Ejecuta("call VolumenMusica Set 0.3", "call VolumenSonido Set 0.5",
+            "call Screenshake Set 0.25", "frames 5", "call Screenshake Set 0.5", "frames 5", "call Screenshake Set 0.25", "call Resolucion Set 0");
         Assert.Equal(0.3f, Juego.Busca<AudioSource>("Musica").volume);
         Assert.Equal(0.5f, Manager.soundVolume);
         Assert.Equal(0.25f, Manager.shakePower);
+        Juego.Ejecuta("frames 40");
+        Assert.Equal(deslizador, Juego.Busca<Transform>("Screenshake").position);
         Assert.Equal(1280, Screen.width);
         Assert.Equal("1280 x 720, 60hz", Juego.Texto("TextoResolucion"));
 

@@ -17,12 +17,17 @@ namespace Rodaja
         public Slider volumenMusica;
         public Slider screenshake;
 
+        Vector3 originalPosition;
+        Vector3 originalPositionText;
+
         /// <summary>
         /// Loads the saved values into the sliders. This can fire their change events and so write
         /// PlayerPrefs and trigger the shake.
         /// </summary>
         void Start()
         {
+            originalPosition = screenshake.transform.position;
+            originalPositionText = screenshakeText.transform.position;
 
             volumenSonido.value = Manager.soundVolume;
             volumenMusica.value = Manager.musicVolume;
@@ -74,14 +79,11 @@ namespace Rodaja
         /// <summary>
         /// Shakes the slider and its label together for about `strength` seconds, with an offset of
         /// up to strength*5 units. For example, strength 0.5 lasts about half a second with up to
-        /// 2.5 units of offset. It never restores the original positions, so they stay at the last
-        /// offset.
+        /// 2.5 units of offset. Every shake is around the positions they had at Start, and each
+        /// puts them back there when it ends.
         /// </summary>
         IEnumerator Shake(float strength)
         {
-            Vector3 originalPosition = screenshake.transform.position;
-            Vector3 originalPositionText = screenshakeText.transform.position;
-
             while (strength > 0)
             {
                 Vector3 random = Random.insideUnitSphere * strength * 5;
@@ -92,6 +94,8 @@ namespace Rodaja
                 strength -= Time.deltaTime;
                 yield return null;
             }
+            screenshake.transform.position = originalPosition;
+            screenshakeText.transform.position = originalPositionText;
 
         }
 
