@@ -41,9 +41,9 @@ public class UnitySingletonPersistent<T> : MonoBehaviour where T : Component
 	public virtual void Awake() 
 	{
 		// Runs before the check, so the first copy survives scene loads; later copies destroy
-		// their whole GameObject.
+		// their whole GameObject. The copy the getter already found is the first one.
 		DontDestroyOnLoad(gameObject);
-        if (instance == null) 
+        if (instance == null || instance == this) 
 		{
 			instance = this as T; 
 		}
