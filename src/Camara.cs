@@ -49,6 +49,7 @@ public class Camara : MonoBehaviour
         if (personaje2 == null)
         {
             Debug.Log("Personaje2 == null");
+            return;
         }
         // Size is twice half the riders' gap divided by 1.5, clamped to 9..30. For example, a
         // 30-unit gap gives 20.

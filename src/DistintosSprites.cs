@@ -13,9 +13,8 @@ public class DistintosSprites : MonoBehaviour
 
         float size = sprites.Length;
 
-        // The float overload of Random.Range includes the maximum, so the cast index can equal the
-        // length in the rare case the value is exactly that.
-        int id = (int)Random.Range(0, size);
+        // The int overload of Random.Range leaves out the maximum, so the index is below the length.
+        int id = Random.Range(0, (int)size);
 
         rend.sprite = sprites[id];
     }

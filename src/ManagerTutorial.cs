@@ -103,9 +103,9 @@ public class ManagerTutorial : ManagerNormal
     public void ArmaHecho()
     {
         parteDelTutorial = 4;
-        // The match-ending invokes are scheduled only if no other invoke is pending, so repeated
+        // The match-ending invokes are scheduled only if they are not pending yet, so repeated
         // weapon hits do not stack them.
-        if (!IsInvoking())
+        if (!IsInvoking("Fin"))
         {
             Invoke("BajaBandera", 2f);
             Invoke("Fin", 3);

@@ -122,6 +122,7 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Motor.Programa(this, methodName, time, repeatRate); }
         public void CancelInvoke() { Motor.invocaciones.RemoveAll(i => i.dueño == this); }
         public bool IsInvoking() { return Motor.invocaciones.Any(i => i.dueño == this); }
+        public bool IsInvoking(string methodName) { return Motor.invocaciones.Any(i => i.dueño == this && i.metodo == methodName); }
         public Coroutine StartCoroutine(IEnumerator routine) { return Motor.IniciaCorrutina(this, routine); }
     }
 
