@@ -13,33 +13,29 @@ public class AutoGridLayout : GridLayoutGroup {
 
     public override void CalculateLayoutInputHorizontal() {
         base.CalculateLayoutInputHorizontal();
-        float width = -1;
-        float row = -1;
-        // vWidth holds the rect's height and height holds its width; they feed the row and column
-        // sizes below.
-        float vWidth = rectTransform.rect.height;
-        float height = rectTransform.rect.width;
+        float columns = -1;
+        float rows = -1;
+        float rectHeight = rectTransform.rect.height;
+        float rectWidth = rectTransform.rect.width;
 
         if (m_IsColumn) {
-            width = m_Column;
-            if (width <= 0) width = 1;
+            columns = m_Column;
+            if (columns <= 0) columns = 1;
 
             // Float division, so the count rounds up: 7 children in 3 columns gives 3 rows.
-            row = Mathf.CeilToInt(transform.childCount / width);
+            rows = Mathf.CeilToInt(transform.childCount / columns);
         }
         else {
-            row = m_Row;
-            if (row <= 0) row = 1;
+            rows = m_Row;
+            if (rows <= 0) rows = 1;
 
-            width = Mathf.CeilToInt(transform.childCount / row);
+            columns = Mathf.CeilToInt(transform.childCount / rows);
         }
 
-        float vHeight = vWidth - (row - 1) * spacing.y - (padding.top + padding.bottom);
-        float hWidth = height - (width - 1) * spacing.x - (padding.right + padding.left);
+        float freeHeight = rectHeight - (rows - 1) * spacing.y - (padding.top + padding.bottom);
+        float freeWidth = rectWidth - (columns - 1) * spacing.x - (padding.right + padding.left);
         // Space minus spacing and padding, split evenly: width 300, 3 columns, spacing 10 gives
         // (300 - 20)/3 ≈ 93.3.
-        Vector2 cellSize = new Vector2(hWidth / width, vHeight / row);
-
-        this.cellSize = cellSize;
+        cellSize = new Vector2(freeWidth / columns, freeHeight / rows);
     }
 }
