@@ -104,8 +104,7 @@ public class ControlPantallaSeleccion : MonoBehaviour {
         do
         {
             int actual = (int)Jugadores[numeroJugador - 1];
-            // 4 = anchoFila
-            actual = 4 * (actual / 4) + (actual + 1) % 4;
+            actual = ANCHO_FILA * (actual / ANCHO_FILA) + (actual + 1) % ANCHO_FILA;
             Jugadores[numeroJugador - 1] = (Personajes)actual;
 
         } while (Jugadores[0] == Jugadores[1]);//no permite que se elija el mismo personaje
@@ -123,8 +122,7 @@ public class ControlPantallaSeleccion : MonoBehaviour {
         do
         {
             var actual = (int)Jugadores[numeroJugador - 1];
-            // 4 = anchoFila
-            actual = 4 * (actual / 4) + (ANCHO_FILA + actual - 1) % ANCHO_FILA;
+            actual = ANCHO_FILA * (actual / ANCHO_FILA) + (ANCHO_FILA + actual - 1) % ANCHO_FILA;
             Jugadores[numeroJugador - 1] = (Personajes)actual;
 
         } while (Jugadores[0] == Jugadores[1]);
@@ -142,7 +140,6 @@ public class ControlPantallaSeleccion : MonoBehaviour {
     {
 
         int actual = (int)Jugadores[numeroJugador - 1];
-        // 4 = anchoFila
         actual = ((actual + ANCHO_FILA) % (2 * ANCHO_FILA));
         Jugadores[numeroJugador - 1] = (Personajes)actual;
 
