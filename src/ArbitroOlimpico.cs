@@ -31,15 +31,15 @@ public class ArbitroOlimpico : MonoBehaviour
 
 		// FindObjectsOfType returns no fixed order, so this puts player 1 at index 0. It assumes
 		// exactly two GeneraPersonajes exist.
-		if (personajesAOrdenar[0].GetComponent<GeneraPersonajes>().numJugador == 1)
+		if (personajesAOrdenar[0].numJugador == 1)
 
 		{
-			_personajes [0] = personajesAOrdenar [0].transform.gameObject;
-			_personajes [1] = personajesAOrdenar [1].transform.gameObject;
+			_personajes [0] = personajesAOrdenar [0].gameObject;
+			_personajes [1] = personajesAOrdenar [1].gameObject;
 		} else
 		{
-			_personajes [0] = personajesAOrdenar [1].transform.gameObject;
-			_personajes [1] = personajesAOrdenar [0].transform.gameObject;
+			_personajes [0] = personajesAOrdenar [1].gameObject;
+			_personajes [1] = personajesAOrdenar [0].gameObject;
 		}
 
 		velocidad = velocidadInicial;

@@ -53,10 +53,10 @@ public class Camara : MonoBehaviour
         }
         // Size is twice half the riders' gap divided by 1.5, clamped to 9..30. For example, a
         // 30-unit gap gives 20.
-        GetComponent<Camera>().orthographicSize = Mathf.Min(30, Mathf.Max(9, 2 * Mathf.Abs((personaje1.transform.position.x - personaje2.transform.position.x) / 2 / (float)1.5)));
+        GetComponent<Camera>().orthographicSize = Mathf.Min(30, Mathf.Max(9, 2 * Mathf.Abs((personaje1.transform.position.x - personaje2.transform.position.x) / 2 / 1.5f)));
         // Moves at most 0.8 units per frame toward the midpoint, offset by half of
         // compensaADerecha.
-        transform.position = Vector3.MoveTowards(transform.position, new Vector3((personaje1.transform.position.x + personaje2.transform.position.x + compensaADerecha) / 2, transform.position.y, transform.position.z), (float)0.8);
+        transform.position = Vector3.MoveTowards(transform.position, new Vector3((personaje1.transform.position.x + personaje2.transform.position.x + compensaADerecha) / 2, transform.position.y, transform.position.z), 0.8f);
         // Height is the higher of the top rider and size minus altura. It is raised by principio
         // cubed minus 30 while positive (principio 4 adds 34), plus a sine bob with a 10 s period.
         transform.position = new Vector3(transform.position.x, (Mathf.Max(Mathf.Max(personaje1.transform.position.y, personaje2.transform.position.y), (GetComponent<Camera>().orthographicSize - altura + Mathf.Max(0, -30 + principio * principio * principio)))) + Mathf.Sin(0.2f * Mathf.PI * Time.time), transform.position.z);

@@ -41,7 +41,7 @@ public class Casco : MonoBehaviour {
         {
             if ((other.CompareTag("Cascos"))||(other.CompareTag("Player")))
             {
-                particulas = (GameObject)Instantiate(porrazo, transform.position, Quaternion.identity);
+                particulas = Instantiate(porrazo, transform.position, Quaternion.identity);
                 particulas.transform.parent = transform;
                 Torso.SendMessage("Porrazo", other);
             }

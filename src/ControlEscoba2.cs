@@ -87,8 +87,7 @@ public class ControlEscoba2 : Controlador
 		arm.layer = LayerMask.NameToLayer("Personaje" + numJugador);
 		arm.transform.localScale=new Vector3(1.0f,1.0f,1.0f);
 
-		Transform t = arm.transform;
-		foreach (Transform child in t) {
+		foreach (Transform child in arm.transform) {
 			child.gameObject.layer = LayerMask.NameToLayer("Personaje"+numJugador);
 		}
 	}

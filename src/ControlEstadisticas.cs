@@ -19,14 +19,13 @@ public class ControlEstadisticas : MonoBehaviour
     {
         get
         {
-            if (ControlEstadisticas.instance != null)
+            if (instance != null)
             {
-                return ControlEstadisticas.instance;
+                return instance;
             }
             else
             {
-                ControlEstadisticas controlEstadisticas = ControlEstadisticas.Instantiate(Resources.Load<ControlEstadisticas>("DefaultObjects/ControlEstadisticas"));
-                ControlEstadisticas.instance = controlEstadisticas;
+                instance = Instantiate(Resources.Load<ControlEstadisticas>("DefaultObjects/ControlEstadisticas"));
             }
 
             return instance;

@@ -11,10 +11,8 @@ public class DistintosSprites : MonoBehaviour
     {
         rend = GetComponent<SpriteRenderer>();
 
-        float size = sprites.Length;
-
         // The int overload of Random.Range leaves out the maximum, so the index is below the length.
-        int id = Random.Range(0, (int)size);
+        int id = Random.Range(0, sprites.Length);
 
         rend.sprite = sprites[id];
     }

@@ -14,7 +14,7 @@ public class GenPersPostPartida : MonoBehaviour {
 	void Start () {
         // The character is placed at the Donde marker and told which side it belongs to through a
         // Lado message.
-        personaje = Instantiate(PersPost, Donde.transform.position, Quaternion.identity) as GameObject;
+        personaje = Instantiate(PersPost, Donde.transform.position, Quaternion.identity);
         personaje.SendMessage("Lado", NumeroJugador);
         // Parented to the scene root so it lives with the whole screen hierarchy.
         personaje.transform.SetParent(gameObject.transform.root);

@@ -15,7 +15,7 @@ public class GeneraPersonajes : MonoBehaviour {
         }
 
         // Jugadores is indexed from zero, so player numbers 1 and 2 map to slots 0 and 1.
-        per = Instantiate(personajes[(int)GameManager.Instance.Jugadores[numJugador - 1]], new Vector3(Random.Range(minimoH, maximoH) * dcha, 5f, 0), Quaternion.identity) as GameObject;
+        per = Instantiate(personajes[(int)GameManager.Instance.Jugadores[numJugador - 1]], new Vector3(Random.Range(minimoH, maximoH) * dcha, 5f, 0), Quaternion.identity);
         per.BroadcastMessage("SetNumJugador", numJugador);
 
         FindObjectOfType<ManagerPartida>().Inicializa(per);

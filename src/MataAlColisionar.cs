@@ -1,4 +1,3 @@
-using System.Runtime.ConstrainedExecution;
 using UnityEngine;
 /// <summary>
 /// One per player body. Uses the tutorial when a ManagerTutorial exists, else match scoring;

@@ -16,12 +16,12 @@ public class ParticulasSuelo : MonoBehaviour {
 		if (other1.CompareTag("Suelo")) {
 			// Only rightward motion of at least 0.1 raises dust; leftward slides make none.
 			if(GetComponent<Rigidbody2D>().velocity.x>=0.1){
-				particulas = Instantiate(polvo, new Vector3 (other.contacts[0].point.x,other.contacts[0].point.y,-0.1f), Quaternion.identity) as GameObject;
+				particulas = Instantiate(polvo, new Vector3 (other.contacts[0].point.x,other.contacts[0].point.y,-0.1f), Quaternion.identity);
 		    	// Parented so the particles move with this body.
 		    	particulas.transform.parent = transform;
 			}
 		}else if(other1.CompareTag("Player") && partida.control == true){ 
-			particulas = Instantiate(porrazo, new Vector3 (other.contacts[0].point.x,other.contacts[0].point.y,-0.1f), Quaternion.identity) as GameObject;
+			particulas = Instantiate(porrazo, new Vector3 (other.contacts[0].point.x,other.contacts[0].point.y,-0.1f), Quaternion.identity);
 		    particulas.transform.parent = transform;
 		}
 	}

@@ -20,7 +20,7 @@ public class PuntosOlimpicoUI : MonoBehaviour
 
         // The bars are crossed: bar 0 shows index 1's points. This relies on the child slider
         // order.
-        marcador[0].value = (float)partida.GetPuntos(1);
-        marcador[1].value = (float)partida.GetPuntos(0);
+        marcador[0].value = partida.GetPuntos(1);
+        marcador[1].value = partida.GetPuntos(0);
     }
 }

@@ -19,8 +19,8 @@ public class PuntosStreetUI : MonoBehaviour {
         estadisticas = FindObjectOfType<ControlEstadisticas>();
 
         // Each bar's full length is the number of rounds.
-        marcador[0].maxValue = (float) manager.numeroDeRondas;
-        marcador[1].maxValue = (float) manager.numeroDeRondas;
+        marcador[0].maxValue = manager.numeroDeRondas;
+        marcador[1].maxValue = manager.numeroDeRondas;
 
     }
 	

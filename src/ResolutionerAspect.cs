@@ -20,7 +20,7 @@ public class ResolutionerAspect {
 	public string aspectName { get { return xRatio + ":" + yRatio; } }
 	public string inverseName { get { return yRatio + ":" + xRatio; } }
 	/// <summary>
-	/// The float casts avoid integer division, so 16:9 gives about 1.778 instead of 1.
+	/// The float cast avoids integer division, so 16:9 gives about 1.778 instead of 1.
 	/// </summary>
-	public float ratio { get { return (float)xRatio / (float)yRatio; } }
+	public float ratio { get { return (float)xRatio / yRatio; } }
 }

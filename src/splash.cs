@@ -14,7 +14,7 @@ public class splash : MonoBehaviour {
     }
 	
     void Cargar() {
-        async.allowSceneActivation = true; ;
+        async.allowSceneActivation = true;
     }
 
     // Update is called once per frame
