@@ -19,7 +19,7 @@ public class ParticulasArmas : MonoBehaviour {
 		// Ground contacts, and any hit while partida.control is false, spawn no dust and play no
 		// sound.
 		if (other.CompareTag("Suelo") == false && partida.control == true) {
-            GameObject particulas = Instantiate(polvo, punta.transform.position, Quaternion.identity) as GameObject;
+            Instantiate(polvo, punta.transform.position, Quaternion.identity);
 			GetComponent<AudioSource>().PlayOneShot(sonido, Injustas.Manager.soundVolume);
 			if (other.CompareTag("Escoba")){
 				// For half a second all listed Colliders are off and the sprite stays white.
