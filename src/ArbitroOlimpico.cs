@@ -14,7 +14,7 @@ public class ArbitroOlimpico : MonoBehaviour
     Animator anim;
 	GeneraPersonajes[] personajesAOrdenar;
     Vector3 posicionObjetivo;
-	Vector3 posicionObjetivo_;
+	Vector3 objetivoDelPaso;
 	bool andando = true;
     bool puedeAndar = true;
 	public float velocidadInicial;
@@ -70,7 +70,7 @@ public class ArbitroOlimpico : MonoBehaviour
 		// before it began.
 		if (andando == false)
 		{
-			posicionObjetivo_ = posicionObjetivo;
+			objetivoDelPaso = posicionObjetivo;
 		}
 
 		// The speech bubble shows while either warning is active.
@@ -94,7 +94,7 @@ public class ArbitroOlimpico : MonoBehaviour
 				// Movement is on x only, and velocidad is the largest move allowed this frame. It
 				// shrinks by deltaTime every frame, so each step slows down. For example, 0.5 at
 				// 60 fps lasts about 30 frames.
-				transform.position = Vector3.MoveTowards(transform.position, new Vector3(posicionObjetivo_.x, transform.position.y, transform.position.z), velocidad);
+				transform.position = Vector3.MoveTowards(transform.position, new Vector3(objetivoDelPaso.x, transform.position.y, transform.position.z), velocidad);
 				velocidad -= Time.deltaTime;
 				// When the speed runs out, the step ends, the speed resets, and the referee pauses
 				// for intervaloEntrePasos.

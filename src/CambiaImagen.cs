@@ -14,10 +14,10 @@ public class CambiaImagen : MonoBehaviour {
 /// <summary>
 /// Fetches the Image again, since this can be called before Start has run.
 /// </summary>
-public void Cambia (Sprite i)
+public void Cambia (Sprite sprite)
 {
     img = GetComponent<Image>();
-    img.sprite = i;
+    img.sprite = sprite;
 }
 
 }
