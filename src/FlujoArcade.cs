@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class FlujoArcade : FlujoPartida
 {
-    public FlujoArcade(): base()
+    public FlujoArcade()
     {
         // Arcade starts by queuing its selection scene.
         arcade = true;

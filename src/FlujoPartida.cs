@@ -15,11 +15,6 @@ public abstract class FlujoPartida
     protected const string REPITE_VERSUS = "RepiteVersus";
     public string inicial;
 
-    protected FlujoPartida()
-    {
-        
-    }
-
     /// <summary>
     /// Scenes come out in the order queued; once the queue is empty, the start scene is returned
     /// every time, without being queued again.

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public class FlujoVersus : FlujoPartida
 {
-    public FlujoVersus() : base()
+    public FlujoVersus()
     {
         arcade = false;
         escenasPartida = new Queue<string>();

@@ -14,10 +14,6 @@ public abstract class ManagerPartida : MonoBehaviour {
     bool cruzados = false;
     public bool primeraRonda;
 
-    protected ManagerPartida()
-    {
-    }
-
     public virtual void Inicializa(GameObject personaje)
     {
     }
