@@ -37,11 +37,11 @@ public class ManagerCallejero : ManagerPartida {
         tSuelo[numJugador] = 1.0f;
 	}
 
-	public override void _RecibeGolpeConGallina(int numJugador)
+	public override void RecibeGolpeConGallina(int numJugador)
 	{
         if(tGallina[numJugador] < 0.0f)
         {
-            base._RecibeGolpeConGallina(numJugador);
+            base.RecibeGolpeConGallina(numJugador);
             AddPuntos(1 - numJugador, 0.5f);
         }
         tGallina[numJugador] = 1.0f;

@@ -35,9 +35,9 @@ public class ManagerNormal : ManagerPartida {
     {
     }
 
-    public override void _RecibeGolpeConGallina(int numJugador)
+    public override void RecibeGolpeConGallina(int numJugador)
     {
-        base._RecibeGolpeConGallina(numJugador);
+        base.RecibeGolpeConGallina(numJugador);
     }
 
     public override void RecibeGolpeEnCabeza(int numJugador)

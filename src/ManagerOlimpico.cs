@@ -36,11 +36,11 @@ public class ManagerOlimpico : ManagerPartida {
         t[numJugador] = 1;
     }
 
-    public override void _RecibeGolpeConGallina(int numJugador)
+    public override void RecibeGolpeConGallina(int numJugador)
     {
         if (t[numJugador] < 0)
         {
-            base._RecibeGolpeConGallina(numJugador);
+            base.RecibeGolpeConGallina(numJugador);
 
             // Chicken hits score half a point but never end the round.
             OlimpicoAddMedio(1 - numJugador);

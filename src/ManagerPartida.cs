@@ -30,7 +30,7 @@ public abstract class ManagerPartida : MonoBehaviour {
         controlEstadisticas.SumaCabeza(1 - numJugador);
     }
 
-    public virtual void _RecibeGolpeConGallina(int numJugador)
+    public virtual void RecibeGolpeConGallina(int numJugador)
     {
         controlEstadisticas.SumaGallina(numJugador);
     }

@@ -154,9 +154,9 @@ public class ManagerTutorial : ManagerNormal
     {
     }
 
-    public override void _RecibeGolpeConGallina(int numJugador)
+    public override void RecibeGolpeConGallina(int numJugador)
     {
-        base._RecibeGolpeConGallina(numJugador);
+        base.RecibeGolpeConGallina(numJugador);
     }
 
     public override void RecibeGolpeEnCabeza(int numJugador)

@@ -180,7 +180,7 @@ public class MataAlColisionar : MonoBehaviour
 
     private void GolpeConGallina(Collider2D other)
     {
-        partida._RecibeGolpeConGallina(numJugador - 1);
+        partida.RecibeGolpeConGallina(numJugador - 1);
 
         if(numJugador == 1)
         {

@@ -78,8 +78,8 @@ public class ReglasTests
     {
         Juego.Versus(1);
         ManagerOlimpico partida = (ManagerOlimpico)Juego.Partida;
-        partida._RecibeGolpeConGallina(1);
-        partida._RecibeGolpeConGallina(1);
+        partida.RecibeGolpeConGallina(1);
+        partida.RecibeGolpeConGallina(1);
         Assert.Equal(0.5f, Juego.Estadisticas.GetPuntosFloat(0));
         Assert.True(partida.enPartida);
         partida.RecibeGolpeEnPecho(0);
@@ -120,7 +120,7 @@ public class ReglasTests
         Assert.False(partida.enPartida);
         partida.RecibeGolpeEnPecho(1);
         partida.CaeAlSuelo(1);
-        partida._RecibeGolpeConGallina(0);
+        partida.RecibeGolpeConGallina(0);
         Assert.Equal(0.5f, Juego.Estadisticas.GetPuntosFloat(0));
         Assert.Equal(0.5f, Juego.Estadisticas.GetPuntosFloat(1));
         Juego.Ejecuta("frames 125");
