@@ -9,21 +9,11 @@ public class InputPersonaje : MonoBehaviour
     public float vertical;
 
     /// <summary>
-    /// Reads "Horizontal" and "Vertical" with the suffix, with a 0.3 dead zone.
+    /// Reads "Horizontal" and "Vertical" with the suffix, through Pedalear's 0.3 dead zone.
     /// </summary>
     protected void LeeEjes(string sufijo)
     {
-        horizontal = LeeEje("Horizontal" + sufijo);
-        vertical = LeeEje("Vertical" + sufijo);
-    }
-
-    private float LeeEje(string eje)
-    {
-        float valor = Input.GetAxisRaw(eje);
-        if (Mathf.Abs(valor) < 0.3f)
-        {
-            valor = 0;
-        }
-        return valor;
+        horizontal = Pedalear.GetInput("Horizontal" + sufijo);
+        vertical = Pedalear.GetInput("Vertical" + sufijo);
     }
 }

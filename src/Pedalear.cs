@@ -129,7 +129,7 @@ public class Pedalear : Controlador {
 
     }
 
-    private float GetInput(string inputName) {
+    internal static float GetInput(string inputName) {
         float input = Input.GetAxisRaw(inputName);
         if (Mathf.Abs(input) < 0.3f) {
             input = 0;
