@@ -103,7 +103,7 @@ public class GameManager : UnitySingletonPersistent<GameManager>
 
     public void JugarTutorial()
     {
-        SceneManager.LoadScene("Controles");
+        EscenaControles();
     }
 
     public void EscenaControles()
